@@ -15,7 +15,8 @@ for (string line; (line = Console.ReadLine()) != null;)
         Console.WriteLine("quit");
         return;
     }
-    Console.WriteLine($"scene {SceneManager.activeScene}, cursor {Cursor.lockState}, visible {Cursor.visible.ToString().ToLowerInvariant()}");
+    // A locked cursor is hidden.
+    Console.WriteLine($"scene {SceneManager.activeScene}, cursor {Cursor.lockState}, visible {(Cursor.visible && Cursor.lockState == CursorLockMode.None).ToString().ToLowerInvariant()}");
     foreach (var o in Engine.objects.Where(o => o.activeSelf))
     {
         Console.WriteLine($"{o.name} {o.transform.position} {o.transform.eulerAngles}");
