@@ -14,10 +14,10 @@ public class Playundyne : MonoBehaviour
         
     }
     /// <summary>
-    /// Loads the same Cutscenepapyrus scene as the Papyrus play button does.
+    /// Starts the Undyne route's opening cutscene, which then loads Game.
     /// </summary>
     public void onclick()
     {
-        SceneManager.LoadScene("Cutscenepapyrus");
+        SceneManager.LoadScene("Cutscene");
     }
 }

@@ -30,12 +30,12 @@ public class JobTests
     }
 
     [Theory]
-    [InlineData("Papyrus")]
-    [InlineData("Undyne")]
-    public void CharacterSelectStartsPapyrusCutscene(string choice)
+    [InlineData("Papyrus", "Cutscenepapyrus")]
+    [InlineData("Undyne", "Cutscene")]
+    public void CharacterSelectStartsItsCutscene(string choice, string cutscene)
     {
         Start("Characterselect", "click " + choice);
-        Scene("Cutscenepapyrus");
+        Scene(cutscene);
     }
 
     [Theory]
